@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// This component has no members and adds no behaviour.
+/// </summary>
+public class MantisLODEditorOnline : MonoBehaviour {
+}

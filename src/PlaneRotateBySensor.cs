@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// Reads only the arrow keys, exactly as PlaneRotate does. Each flag runs from key press to
+/// release; holding both keys cancels out, at about 0.17 degrees per frame at 60 fps.
+/// </summary>
+public class PlaneRotateBySensor : MonoBehaviour
+{
+    public bool allow_downrotate;
+    private bool allow_uprotate;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Arrow Down : Allow Downward Rotation
+        if (Input.GetKeyDown(KeyCode.DownArrow))
+            allow_downrotate = true;
+        if (Input.GetKeyUp(KeyCode.DownArrow))
+            allow_downrotate = false;
+
+        // Arrow Up : Allow Upward Rotation
+        if (Input.GetKeyDown(KeyCode.UpArrow))
+            allow_uprotate = true;
+
+        if (Input.GetKeyUp(KeyCode.UpArrow))
+            allow_uprotate = false;
+
+        // Downward Rotation ( Rotate by 10 degrees per second )
+        if (allow_downrotate)
+            transform.Rotate(new Vector3(0, 0, 10) * Time.deltaTime);
+
+        // Upward Rotation ( Rotate by 10 degrees per second )
+        if (allow_uprotate)
+            transform.Rotate(new Vector3(0, 0, -10) * Time.deltaTime);
+    }
+}
