@@ -19,6 +19,7 @@ public class EnemyHealth : MonoBehaviour
 	private GameObject temp_gameobject2;
 	public bool explotionStart;
 	private int index;
+	private bool dead;
 	/// <summary>
 	/// Set destroyer_tag before calling. An unlisted tag deals no damage, but the health check
 	/// below still runs.
@@ -48,11 +49,11 @@ public class EnemyHealth : MonoBehaviour
         {
             health -= Missile_damage;
         }
-		 // This runs on every call while health is at or below zero. That includes hits taken
-		 // after death if the object still exists, as BigShip objects do until their explosions
-		 // end.
-		 if (health <= 0) 
+		 // This runs once, on the hit that takes health to zero or below. Hits taken after death,
+		 // while a BigShip shows its explosions, change nothing more.
+		 if (health <= 0 && !dead) 
 		{
+			dead = true;
             if (this.gameObject.tag == "Enemy")
             {
                 string s = GameObject.Find("EnemyNumber").GetComponent<Text>().text;

@@ -54,10 +54,9 @@ public class PauseManager : MonoBehaviour
         
         if (Input.GetKeyDown(KeyCode.Escape)) 
 		{
-			// The canvas gets the value from before the flip, so it always lags enableCanvas by
-			// one press.
-			GameObject.Find("Canvas_Pause").GetComponent<Canvas>().enabled = enableCanvas;
+			// The flag flips first, so the canvas shows with the pause and hides with the resume.
 			enableCanvas = !enableCanvas;
+			GameObject.Find("Canvas_Pause").GetComponent<Canvas>().enabled = enableCanvas;
 			Pause();
 		}
     }

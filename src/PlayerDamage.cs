@@ -29,10 +29,10 @@ public class PlayerDamage : MonoBehaviour
             // Set first so damage and explosion happen only once per missile, though Update keeps
             // running.
             done = true;
-            if (PlayerPrefs.GetString("FullLife") == "False")
+            if (PlayerPrefs.GetString("FullLife") != "True")
             {
-                // The Life text must hold a plain integer or int.Parse throws; any FullLife value
-                // other than "False" skips damage.
+                // The Life text must hold a plain integer or int.Parse throws; only a bought Full
+                // Life ("True") skips damage.
                 blood = int.Parse(Life.GetComponentInChildren<Text>().text);
                 blood = blood - Damage;
                 Life.GetComponentInChildren<Text>().text = blood.ToString();

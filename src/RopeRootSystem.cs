@@ -5,9 +5,9 @@ public class RopeRootSystem : MonoBehaviour {
 	public bool isNeedTobreak = false;	
 		public void BreakApartChain()
 		{
-			for(int i=0; i <= transform.childCount; i++)
+			for(int i=transform.childCount - 1; i >= 1; i--)
 			{
-				transform.GetChild(1).gameObject.transform.parent = null;
+				transform.GetChild(i).gameObject.transform.parent = null;
 			}
 			
 		}

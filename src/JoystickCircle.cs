@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Its callers only switch it on and off through enabled.
+/// </summary>
+public class JoystickCircle : MonoBehaviour {
+}
