@@ -346,7 +346,7 @@ namespace Game.Tests
 			Assert.Equal(6, All("Bullet").Length);
 		}
 
-				[Fact]
+		[Fact]
 		public void RandomTargetIsNeverABigShipAndChangesOnlyWhenGone()
 		{
 			Soldiers();
