@@ -20,8 +20,7 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		public static int level;
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { }
 	}
 
 	/// <summary>Kept in memory; a key never set reads as 0 or "".</summary>
@@ -45,7 +44,7 @@ namespace UnityEngine
 		public static void Quit() { quitRequested = true; }
 	}
 
-	public enum KeyCode { None, A, D, S, W, Space, Escape, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { None, A, D, S, W, Escape, UpArrow, DownArrow }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch

@@ -38,7 +38,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Collider collider;
 		public ContactPoint[] contacts;
-		public Transform transform => gameObject.transform;
 	}
 
 	public struct Ray
@@ -51,7 +50,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public Vector3 point;
-		public float distance;
 		public Transform transform => collider.transform;
 	}
 
@@ -67,7 +65,7 @@ namespace UnityEngine
 			foreach (Collider c in Colliders())
 			{
 				float d = Entry(ray, c.min, c.max);
-				if (d < best) { best = d; hit = new RaycastHit { collider = c, distance = d, point = ray.origin + ray.direction * d }; }
+				if (d < best) { best = d; hit = new RaycastHit { collider = c, point = ray.origin + ray.direction * d }; }
 			}
 			return hit.collider != null;
 		}
