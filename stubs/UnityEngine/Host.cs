@@ -34,9 +34,7 @@ namespace UnityEngine
 		/// <summary>Empty scene, time 0, timeScale 1, empty prefs, input and records.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject g in objects) foreach (Component c in g.components) c.destroyed = true;
-			foreach (GameObject g in objects) g.destroyed = true;
-			objects.Clear();
+			foreach (GameObject g in objects.ToList()) Forget(g);
 			destroys.Clear();
 			routines.Clear();
 			Physics.Reset();
@@ -168,12 +166,15 @@ namespace UnityEngine
 				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToList())
 					if (b.awoken) Call(b, "OnDestroy");
 			go.transform.parentTransform?.children.Remove(go.transform);
-			foreach (GameObject g in tree)
-			{
-				g.destroyed = true;
-				foreach (Component k in g.components) k.destroyed = true;
-				objects.Remove(g);
-			}
+			foreach (GameObject g in tree) Forget(g);
+		}
+
+		/// <summary>The object and its components equal null from now on and leave the scene.</summary>
+		static void Forget(GameObject g)
+		{
+			g.destroyed = true;
+			foreach (Component k in g.components) k.destroyed = true;
+			objects.Remove(g);
 		}
 
 		static void Collect(GameObject go, List<GameObject> tree)
