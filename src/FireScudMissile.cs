@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// On a child of ShooterTankPowerFire: Fire_missile launches a copy of the scud prefab, whose newHomin then
 /// flies it at the nearest Enemy-tagged object. With no enemy there is nothing to aim at and nothing is
-/// launched.
+/// launched. Each scud launched counts once on ScoreText, the shots PercentCalculate divides by.
 /// </summary>
 public class FireScudMissile : MonoBehaviour
 {
@@ -21,5 +21,7 @@ public class FireScudMissile : MonoBehaviour
 			return;
 		GameObject missile = (GameObject)Instantiate(scud, transform.position, Quaternion.LookRotation(nearest.transform.position - transform.position));
 		missile.GetComponent<newHomin>().target = nearest.transform;
+		GameObject total = GameObject.Find("ScoreText");
+		if (total) total.GetComponent<ScoreCalculate>().number_of_bullet += 1;
 	}
 }

@@ -3,6 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The ally's launcher on the object named Freind: while its target exists and RagbarNumber is above 0, it
 /// fires missileBullet at the target, one shot per fireRate seconds, each shot spending one.
+/// EnemyKiller's reload and a touch (Start_fire) each give a volley of 3.
 /// </summary>
 public class RocketLauncherFreind : MonoBehaviour
 {
@@ -14,10 +15,11 @@ public class RocketLauncherFreind : MonoBehaviour
 	float nextFireTime;
 
 	/// <summary>
-	/// The next shot comes at once.
+	/// A new volley of 3 at the target, its first shot at once.
 	/// </summary>
 	public void Start_fire()
 	{
+		RagbarNumber = 3;
 		nextFireTime = Time.time;
 	}
 

@@ -311,16 +311,18 @@ namespace Game.Tests
 			far.AddComponent<ChatrMouseDown>();
 			Box(far, 10, false);
 			Cam(default);
+			System.Action touch = () => { Input.touches = new[] { new Touch { position = new Vector2(400, 300), phase = TouchPhase.Began } }; Host.Run(0.04f); };
 			Host.Run(5.5f);
 			Assert.Equal(3, All("Shell").Length);
 			Assert.All(All("Shell"), s => Assert.True(Aims(s, freind, near)));
-			Host.Run(2.6f);
-			Assert.Equal(4, All("Shell").Length);
-			Input.touches = new[] { new Touch { position = new Vector2(400, 300), phase = TouchPhase.Began } };
-			Host.Run(0.04f);
+			touch();
+			Assert.True(Aims(All("Shell")[3], freind, far));
+			Host.Run(2.56f);
 			GameObject[] shells = All("Shell");
-			Assert.Equal(5, shells.Length);
-			Assert.True(Aims(shells[4], freind, far));
+			Assert.Equal(7, shells.Length);
+			Assert.True(Aims(shells[5], freind, far) && Aims(shells[6], freind, near));
+			touch();
+			Assert.True(Aims(All("Shell")[7], freind, far));
 		}
 
 		[Fact]

@@ -106,7 +106,7 @@ namespace Game.Tests
 			Assert.True(scud.GetComponentInChildren<ScudCam>().transform.localPosition.magnitude > 3);
 		}
 
-		// Job 10: the launcher's three real bullets, one of which kills a real enemy: 3 shots, 1 kill, 33 %.
+		// Job 10: the launcher's three real bullets, one of which kills a real enemy: 3 shots, 1 kill, 33 %; a scud is a fourth shot.
 		[Fact]
 		public void ShotsKillsAndTheRoundedPercentAreShown()
 		{
@@ -124,6 +124,10 @@ namespace Game.Tests
 			Host.Run(1);
 			Assert.Null(GameObject.Find("Tank"));
 			Assert.Equal(new[] { "3", "1", "33" }, new[] { Shown("ScoreText"), Shown("ScoreOK"), Shown("Percent") });
+			Make("Jeep", new Vector3(0, 0, 40), "Enemy");
+			weapons.Mohemat_Scud();
+			Host.Frame();
+			Assert.Equal(new[] { "4", "1", "25" }, new[] { Shown("ScoreText"), Shown("ScoreOK"), Shown("Percent") });
 		}
 	}
 
