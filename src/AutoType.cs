@@ -27,7 +27,8 @@ public class AutoType : MonoBehaviour {
             GameObject.Find("TextPanelMain").GetComponent<Text>().text += letter;
             if (sound)
             {
-                // With a sound set, waits one extra frame before the letter pause.
+                // With a sound set, plays it and waits one extra frame before the letter pause.
+                AudioSource.PlayClipAtPoint(sound, Camera.main.transform.position);
                 yield return 0;
             }
             yield return new WaitForSeconds(letterPause);

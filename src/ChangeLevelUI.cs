@@ -75,6 +75,7 @@ public class ChangeLevelUI : MonoBehaviour {
     }
     public void ResetAllLevels() { 
         PlayerPrefs.SetInt("NewLevel1Save", 1);
+        PlayerPrefs.SetInt("SavedLevel", 1);
         // Reloading the stage screen runs Start again, so the locks are redrawn.
         Application.LoadLevel("stages_UI");
     }

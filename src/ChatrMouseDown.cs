@@ -22,10 +22,9 @@ void Update()
               	     if (Physics.Raycast(ray, out hit))
                      {
                          
-                          // This matches by name only. Any hit object that shares this object's
-                          // name makes this object the ally's target, and each new touch on it
-                          // restarts firing.
-                          if (hit.transform.gameObject.name == gameObject.name)
+                          // Only a hit on this object itself makes it the ally's target, and each
+                          // new touch on it restarts firing.
+                          if (hit.transform.gameObject == gameObject)
                            {
                             GameObject.Find("Freind").GetComponent<RocketLauncherFreind>().target=this.gameObject;
 	                        GameObject.Find("Freind").GetComponent<RocketLauncherFreind>().Start_fire();

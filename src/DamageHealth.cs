@@ -93,7 +93,8 @@ int j = 1;
                 // being assigned. Without it the bullet lives until its lifetime runs out.
                 if (bullet_effect_on_enemy)
                 {
-                    AudioSource.PlayClipAtPoint(HitSound, transform.position);
+                    if (HitSound != null && !gameObject.name.StartsWith("HeliBullet"))
+                        AudioSource.PlayClipAtPoint(HitSound, transform.position);
                     // The effect sits at the first contact point and is parented to the victim, so
                     // it moves with it and also goes away if the victim is destroyed first.
                     temp_gameobject = (GameObject)Instantiate(bullet_effect_on_enemy, collision.contacts[0].point, gameObject.transform.rotation);
@@ -164,7 +165,7 @@ int j = 1;
                 Destroy(temp_gameobject, 10);
                 Destroy(gameObject);
             }
-            if (gameObject.tag == "Bullet")
+            else if (gameObject.tag == "Bullet")
             {
                 if (bullet_efect_on_Terrain)
                 {
@@ -303,6 +304,8 @@ int j = 1;
 
 
                     shooterCamObject = GameObject.FindGameObjectWithTag("MainCamera");
+                    if (shooterCamObject)
+                        shooterCamObject.GetComponent<Camera>().enabled = true;
 
                 }
 

@@ -26,9 +26,8 @@ public class EnemyMaker : MonoBehaviour {
             // blocked spawn waits a whole interval.
             current_time = Time.time;
 
-            // The cap uses <=. With MaxEnemyInScene 10, a spawn still happens while 10 exist,
-            // giving 11.
-            if (GameObject.FindGameObjectsWithTag("Enemy").Length <= MaxEnemyInScene)
+            // With MaxEnemyInScene 10, no spawn happens while 10 exist.
+            if (GameObject.FindGameObjectsWithTag("Enemy").Length < MaxEnemyInScene)
             {
                 GameObject temp_enemy = (GameObject)Instantiate(EnemyType, transform.position, EnemyType.transform.rotation);
                 enemy_ctr++;

@@ -6,6 +6,7 @@ public class RotateByMouse : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
+		oldp=Input.mousePosition;
 		newp=oldp;
 		deltap=Vector3.zero;
 	}

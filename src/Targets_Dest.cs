@@ -14,6 +14,7 @@ public class Targets_Dest : MonoBehaviour
 	GameObject temp_gameobject;
 	public GameObject missile_explosion_effect;
 	public bool EnterPointA, EnterRadarEnableCollider;
+	bool Exploded;
 
 
 	void OnTriggerStay (Collider colider)  {
@@ -35,15 +36,18 @@ public class Targets_Dest : MonoBehaviour
 		}
 
 
-		// Touching meidane_Min shows a 5-second explosion and starts the failure sequence.
-		if (colider.gameObject.name == "meidane_Min") {
+		// The first touch of meidane_Min shows a 5-second explosion and starts the failure sequence;
+		// staying in it adds nothing more.
+		if (colider.gameObject.name == "meidane_Min" && !Exploded) {
+			Exploded = true;
 			temp_gameobject = (GameObject)Instantiate (missile_explosion_effect, gameObject.transform.position, gameObject.transform.rotation);
 			Destroy (temp_gameobject, 5.0f);
 
 			StartCoroutine (Takhir ());
 		}
 
-		if (colider.gameObject.name == "meidane_Min") {
+		if (colider.gameObject.name == "meidane_Min" && !Exploded) {
+			Exploded = true;
 			temp_gameobject = (GameObject)Instantiate (missile_explosion_effect, gameObject.transform.position, gameObject.transform.rotation);
 			Destroy (temp_gameobject, 5.0f);
 

@@ -18,12 +18,15 @@ public class VibrationCam : MonoBehaviour
 	{
 		if( do_vibration )
 		{
-			// The rotation is captured so it can be restored when the shake ends.
-			pos= gameObject.transform.localRotation;
+			// The rotation is captured so it can be restored when the shake ends; a trigger
+			// mid-shake keeps the rotation and speed captured first.
+			if( !replace )
+				pos= gameObject.transform.localRotation;
 			tim= Time.time;
 			do_vibration = false;
 			start= true;
-			temp_vib= vib_speed;
+			if( !replace )
+				temp_vib= vib_speed;
 		}
 		
 		// Every 0.1s the y offset from pos is vib_speed, shrinking by 0.7 each step: 0.005,

@@ -80,7 +80,7 @@ namespace Game.Tests
 			Input.mousePosition = new Vector3(300, 50, 0);
 			Host.Frame();
 			Near(new Vector3(10, 10, -30), cam.position);
-			Turned(Quaternion.Euler(0, 100, 0) * Quaternion.Euler(0, 0, 50) * Quaternion.Euler(0, 200, 0), turned);
+			Turned(Quaternion.Euler(0, 100, 0), turned);
 			Input.mouseScrollDelta = new Vector2(0, 5);
 			Host.Frame();
 			Near(new Vector3(10, 15, -30), cam.position);

@@ -136,7 +136,9 @@ namespace Game.Tests
 			Go(20);
 			Assert.True(player.EnterRadarEnableCollider);
 			Go(40);
+			Go(40);
 			Go(100);
+			Assert.Single(All("Boom"));
 			Assert.True(GameObject.Find("Boom(Clone)").transform.position == new Vector3(40, 0, 0));
 			Host.Run(1.5f);
 			Assert.False(Failed);
@@ -211,13 +213,13 @@ namespace Game.Tests
 			Assert.True(maker.transform.position == Vector3.zero);
 		}
 
-		// The cap counts with <=; a spawn resumes when one goes.
+		// At most MaxEnemyInScene stand at once; a spawn resumes when one goes.
 		[Fact]
-		public void AtMostMaxEnemyInScenePlusOneStandAtOnce()
+		public void AtMostMaxEnemyInSceneStandAtOnce()
 		{
 			EnemyMaker maker = Make<EnemyMaker>("Spawner");
 			maker.EnemyType = Host.Prefab("Jeep");
-			maker.MaxEnemyInScene = 1;
+			maker.MaxEnemyInScene = 2;
 			maker.EnemyBuildTime = 1;
 			Host.Run(10);
 			Assert.Equal(2, All("Enemy").Length);
@@ -310,6 +312,7 @@ namespace Game.Tests
 			Make("Back", new Vector3(0, 0, -30), "Enemy");
 			far.AddComponent<ChatrMouseDown>();
 			Box(far, 10, false);
+			Make<ChatrMouseDown>("Far", new Vector3(60, 0, 50));
 			Cam(default);
 			System.Action touch = () => { Input.touches = new[] { new Touch { position = new Vector2(400, 300), phase = TouchPhase.Began } }; Host.Run(0.04f); };
 			Host.Run(5.5f);

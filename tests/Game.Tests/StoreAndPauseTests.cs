@@ -67,8 +67,10 @@ namespace Game.Tests
 			menu.Cancel_Kadr_Confirm_Reset();
 			Assert.All(dialog, d => Assert.False(d.enabled));
 			Application.loadedLevelName = "";
+			PlayerPrefs.SetInt("SavedLevel", 5);
 			menu.ResetAllLevels();
 			Assert.Equal(1, PlayerPrefs.GetInt("NewLevel1Save"));
+			Assert.Equal(1, PlayerPrefs.GetInt("SavedLevel"));
 			Assert.Equal("stages_UI", Application.loadedLevelName);
 			menu.Btn_quit();
 			Assert.True(Application.quitRequested);

@@ -188,6 +188,8 @@ namespace Game.Tests
 				ui.Add(image.gameObject.AddComponent<Button>());
 				if (b != "ButtonZoom") ui.Add(text);
 			}
+			Camera cam = Make<Camera>("Main", default, "MainCamera");
+			cam.enabled = false;
 			DamageHealth aimed = Shot("MissileJoystickTag", default), missile = Shot("Missile", new Vector3(100, 0, 0));
 			EnemyDamageHealth enemyShot = Make<EnemyDamageHealth>("EnemyShot", new Vector3(200, 0, 0), "EnemyMissile");
 			Host.Frame();
@@ -199,6 +201,7 @@ namespace Game.Tests
 			Host.Run(0.2f);
 			Assert.False(aimed);
 			Assert.All(ui, u => Assert.True(u.enabled));
+			Assert.True(cam.enabled);
 			Assert.True(missile);
 			Host.Run(10);
 			Assert.False(missile);
