@@ -24,6 +24,7 @@ public AudioClip HitSound;
  bool startt = false;
 GameObject go;
 int j = 1;
+bool landed;
 
 	void Start ()
     {
@@ -222,6 +223,7 @@ int j = 1;
                     Destroy(temp_gameobject, 3);
                 }
 
+                landed = true;
                 Destroy(gameObject);
 
             }
@@ -266,11 +268,14 @@ int j = 1;
 
     /// <summary>
     /// OnDestroy runs on every removal, including lifetime expiry. So an aimed rocket always leaves
-    /// an effect and always restores the UI, even if it never hit anything.
+    /// an effect (one, since a landing shows its own) and always restores the UI, even if it never
+    /// hit anything; but not while its scene unloads, when the buttons may already be gone.
     /// </summary>
     void OnDestroy()
     {
-        if (gameObject.tag == "MissileJoystickTag")
+        if (!gameObject.scene.isLoaded)
+            return;
+        if (gameObject.tag == "MissileJoystickTag" && !landed)
         {
             
 

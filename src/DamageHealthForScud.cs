@@ -31,13 +31,15 @@ public class DamageHealthForScud : MonoBehaviour {
             collision.gameObject.GetComponent<EnemyHealth>().destroyer_tag = this.gameObject.tag;
             collision.gameObject.GetComponent<EnemyHealth>().ApplyDamage();
             
-            
+            if (gameObject.tag != "ScudTag")
+            {
                 temp_gameobject = (GameObject)Instantiate(scud_on_enemy, gameObject.transform.position, gameObject.transform.rotation);
                 go = collision.gameObject;
                 Destroy(temp_gameobject, 3);
                 Destroy(gameObject);
 
                 Destroy(gameObject);
+            }
             // Destroy is deferred to the end of the frame, so gameObject and its tag can still be
             // read after the calls above.
             if (gameObject.tag == "ScudTag")

@@ -111,6 +111,7 @@ namespace UnityEngine
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		internal bool InScene => !destroyed && transform.root.gameObject.inScene;
+		public SceneManagement.Scene scene => new SceneManagement.Scene { isLoaded = InScene };
 
 		public void SetActive(bool value)
 		{

@@ -44,4 +44,10 @@ namespace UnityEngine.SceneManagement
 	{
 		public static void LoadScene(string sceneName) { Application.LoadLevel(sceneName); }
 	}
+
+	/// <summary>Scenes are not unloaded here, so an object's scene counts as loaded while the object is in it.</summary>
+	public struct Scene
+	{
+		public bool isLoaded { get; internal set; }
+	}
 }
